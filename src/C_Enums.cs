@@ -9,7 +9,8 @@ public class C_Enums
         music,
         ferma,
         instrument,
-        color
+        color,
+        empty
     }
 
     public enum ButtonType
