@@ -35,6 +35,8 @@ namespace com.unity3d.player
 
 		public void runOnUiThread(AndroidJavaRunnable runnable) { runnable(); }
 
+		public override string ToString() { return "activity"; }
+
 		public void showDialog(string title, string message, string yes, string no)
 		{
 			Debug.Log("Dialog: " + title + " / " + message + " [" + yes + "] [" + no + "]");
