@@ -56,14 +56,14 @@ public class C_Scene
 			view.ml_lang.Add(new Sprite("lang_" + lang));
 			typeof(C_Language).GetField("m_" + lang).SetValue(view.mc_lang, new Sprite("title_" + lang));
 		}
-		pageLang.mh_objLeft = f_Object("curtainLeft", null, null, 0, 0, -2).transform;
-		pageLang.mh_objRight = f_Object("curtainRight", null, null, 0, 0, -2).transform;
-		pageLang.mh_objTop = f_Object("curtainTop", null, null, 0, 0, -2).transform;
-		pageLang.mh_objDown = f_Object("curtainDown", null, null, 0, 0, -2).transform;
 
-		// The page panel: the five pages with their cells, the buttons and the renderers.
+		// The page panel: the curtains, the five pages with their cells, the buttons and the renderers.
 		GameObject panel = f_Object("pagePanel", null, null, 0, 0, -1);
 		pageLang.mh_transPagePanel = panel.transform;
+		pageLang.mh_objLeft = f_Object("curtainLeft", null, panel.transform, 0, 0, -1).transform;
+		pageLang.mh_objRight = f_Object("curtainRight", null, panel.transform, 0, 0, -1).transform;
+		pageLang.mh_objTop = f_Object("curtainTop", null, panel.transform, 0, 0, -1).transform;
+		pageLang.mh_objDown = f_Object("curtainDown", null, panel.transform, 0, 0, -1).transform;
 		view.mh_spRen_icon = f_Object("icon", null, panel.transform, 0, 0.6f, -0.5f).AddComponent<SpriteRenderer>();
 		view.mh_spRen_lang = f_Object("language", null, panel.transform, 0.5f, 0.6f, -0.5f).AddComponent<SpriteRenderer>();
 		view.mc_lang.mh_spRenTitle = f_Object("title", null, panel.transform, -0.5f, 0.6f, -0.5f).AddComponent<SpriteRenderer>();
