@@ -112,15 +112,25 @@ namespace UnityEngine
 				m_until = Time.time + (wait == null ? 0 : wait.m_seconds) });
 		}
 
-		/// <summary>Calls a method by name, private too; an exception is printed and the game goes on.</summary>
-		internal static bool Call(object target, string methodName, object value = null)
+		/// <summary>Calls a method by name, private too, with the value where it takes one; null when there is none.</summary>
+		internal static object Invoke(object target, string methodName, object value)
 		{
 			MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (method == null)
-				return false;
+				throw new MissingMethodException(target.GetType().Name, methodName);
+			return method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { value });
+		}
+
+		/// <summary>Like Invoke, but false when there is no such method; an exception is printed and the game goes on.</summary>
+		internal static bool Call(object target, string methodName, object value = null)
+		{
 			try
 			{
-				method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { value });
+				Invoke(target, methodName, value);
+			}
+			catch (MissingMethodException)
+			{
+				return false;
 			}
 			catch (TargetInvocationException e)
 			{
@@ -138,8 +148,7 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName, object value = null)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			StartCoroutine((IEnumerator)method.Invoke(this, method.GetParameters().Length == 0 ? null : new[] { value }));
+			StartCoroutine((IEnumerator)Engine.Invoke(this, methodName, value));
 		}
 
 		public static void print(object message) { Debug.Log(message); }
