@@ -65,6 +65,10 @@ public class C_Audio : MonoBehaviour {
 		Debug.Log(www.isDone);
 
 		var bundle = www.assetBundle;
+		if (bundle == null) {
+			www.Dispose();
+			yield break;
+		}
 
 		// Asset names join the page's enum number and the 1-based source index, e.g. page value 3
 		// and the first source give "31".
@@ -78,6 +82,7 @@ public class C_Audio : MonoBehaviour {
 		
 		// Unload(false) frees the bundle but keeps the clips already assigned.
 		bundle.Unload(false);
+		www.Dispose();
 		
 		yield return null;
 	}

@@ -49,12 +49,11 @@ public class C_LoadAssets : MonoBehaviour
             yield return null;
         }
 
-        if (progres >= 100)
+        if (www.isDone && www.error == null)
         {
             f_SetIntValue(meLang.ToString(), 1);
             mc_View.ml_LangStage[((int)meLang)].f_SetDone(1f);
         }else
-            if (www.error != null)
             {
                 f_SetIntValue(meLang.ToString(), -1);
                 m_Textmesh.text = "fail";
@@ -62,11 +61,12 @@ public class C_LoadAssets : MonoBehaviour
 
         f_SetVisibleText(false);
         ms_Block.enabled = false;
-        AssetBundle bundle = www.assetBundle;
+        AssetBundle bundle = www.isDone ? www.assetBundle : null;
         if (bundle != null)
         {
             bundle.Unload(false);
         }
+        www.Dispose();
     }
 
     public static int f_SetIntValue(string _key, int _value)

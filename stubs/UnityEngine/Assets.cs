@@ -24,9 +24,9 @@ namespace UnityEngine
 	/// <summary>
 	/// On the frame it is made a load is not done and its progress is 0. Each frame reads a quarter;
 	/// when all is read progress is 1, and it is done on the next frame. A missing file sets error
-	/// and is done at once.
+	/// and is done at once. Dispose stops a load that is not done.
 	/// </summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		private readonly byte[] m_bytes;
 
@@ -61,6 +61,8 @@ namespace UnityEngine
 			else
 				progress = Math.Min(1f, progress + 0.25f);
 		}
+
+		public void Dispose() { Engine.s_loads.Remove(this); }
 
 		public AssetBundle assetBundle { get { return m_bytes == null ? null : new AssetBundle(m_bytes); } }
 	}
