@@ -11,10 +11,11 @@ namespace UnityEngine
 {
 	public delegate void AndroidJavaRunnable();
 
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		protected Type m_type;
 		private readonly object m_object;
+		private bool m_disposed;
 
 		protected AndroidJavaObject() { }
 
@@ -37,8 +38,13 @@ namespace UnityEngine
 			return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(value) : (T)value;
 		}
 
+		/// <summary>Frees the Java reference; a later call through this wrapper throws.</summary>
+		public void Dispose() { m_disposed = true; }
+
 		private void Invoke(object target, string methodName, object[] args)
 		{
+			if (m_disposed)
+				throw new ObjectDisposedException(m_type.FullName);
 			object[] javaArgs = args.Select(a => a is AndroidJavaObject ? ((AndroidJavaObject)a).m_object : a).ToArray();
 			Debug.Log("Java " + m_type.FullName + "." + methodName + "(" + string.Join(", ", javaArgs) + ")");
 			MethodInfo method = m_type.GetMethods().FirstOrDefault(m => m.Name == methodName

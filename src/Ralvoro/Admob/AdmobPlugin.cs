@@ -18,6 +18,9 @@ namespace Ralvoro.Admob {
 			args[0] = activity;
 			_args.CopyTo(args, 1);
 			jInfo.CallStatic (_method, args);
+			jInfo.Dispose();
+			activity.Dispose();
+			jc.Dispose();
 		}
 	}
 }

@@ -16,6 +16,9 @@ namespace Ralvoro.Service {
 			AndroidJavaClass jInfo = new AndroidJavaClass ("com.ralvoro.service.StartService");
 	
 			jInfo.CallStatic("registrationServ", activity, _ServiceGameID); 
+			jInfo.Dispose();
+			activity.Dispose();
+			jc.Dispose();
 		}
 
 		public static void f_ServiceStart(){
@@ -26,6 +29,9 @@ namespace Ralvoro.Service {
 			AndroidJavaClass jInfo = new AndroidJavaClass ("com.ralvoro.service.StartService");
 			
 			jInfo.CallStatic ("startServ", activity); 
+			jInfo.Dispose();
+			activity.Dispose();
+			jc.Dispose();
 		}
 
 	}

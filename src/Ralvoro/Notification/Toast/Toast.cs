@@ -24,6 +24,9 @@ namespace Ralvoro.Notification.Toast {
 			AndroidJavaClass jInfo = new AndroidJavaClass ("com.ralvoro.notifications.Notifications");
 			
 			jInfo.CallStatic ("show", activity, _message, (int)_duration);
+			jInfo.Dispose();
+			activity.Dispose();
+			jc.Dispose();
 		}
 	}
 }
