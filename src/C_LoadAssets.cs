@@ -32,7 +32,6 @@ public class C_LoadAssets : MonoBehaviour
         string url = (string) arg[0];
         int version = (int) arg[2];
         Vector3 pos = (Vector3)arg[1];
-        float progres = 0;
         ms_Block.enabled = true;
         float time = Time.time;
         WWW www = WWW.LoadFromCacheOrDownload(url, version);
@@ -40,7 +39,6 @@ public class C_LoadAssets : MonoBehaviour
         while (!www.isDone)
         {
             m_Textmesh.text = ((int) (www.progress*100)).ToString() + "%";
-            progres = (int)(www.progress * 100);
             print(((int)(www.progress * 100)).ToString() + "%");
             if (time + 5 < Time.time)
             {
