@@ -20,7 +20,7 @@ public class C_PageMoving : MonoBehaviour
 			if (_pageName == C_Enums.PageName.color)
 				pn = C_Enums.PageName.number;
 			else
-				pn = (C_Enums.PageName)_pageName + 1;
+				pn = _pageName + 1;
 			m_transHideTo = _mdPage[_pageName].mh_transObj;
 			m_transShowFrom = _mdPage[pn].mh_transObj;
 			m_transShowFrom.position = new Vector3(Mcon_MAX_X, 0, m_transShowFrom.position.z);
@@ -42,7 +42,7 @@ public class C_PageMoving : MonoBehaviour
 			if (_pageName == C_Enums.PageName.number)
 				pn = C_Enums.PageName.color;
 			else
-				pn = (C_Enums.PageName)_pageName - 1;
+				pn = _pageName - 1;
 			m_transHideTo = _mdPage[_pageName].mh_transObj;
 			m_transShowFrom = _mdPage[pn].mh_transObj;
 			m_transShowFrom.position = new Vector3(-Mcon_MAX_X, 0, m_transShowFrom.position.z);
