@@ -58,14 +58,14 @@ public class C_PageMoving : MonoBehaviour
 	IEnumerator MoveStart()
 	{
 		m_isMove = true;
-		Vector3 m_showTo = new Vector3(0, 0, m_transShowFrom.position.z);
-		while (Vector3.Distance(m_transShowFrom.position, m_showTo)>0.01f)
+		Vector3 showTo = new Vector3(0, 0, m_transShowFrom.position.z);
+		while (Vector3.Distance(m_transShowFrom.position, showTo)>0.01f)
 		{
-			m_transShowFrom.position = Vector3.MoveTowards(m_transShowFrom.position, m_showTo, Time.deltaTime * 2.34f);
+			m_transShowFrom.position = Vector3.MoveTowards(m_transShowFrom.position, showTo, Time.deltaTime * 2.34f);
 			m_transHideTo.position = Vector3.MoveTowards(m_transHideTo.position, m_hideTo, Time.deltaTime * 2.34f);
 			yield return null;
 		}
-		m_transShowFrom.position = m_showTo;
+		m_transShowFrom.position = showTo;
 		m_transHideTo.position = m_hideTo;
 		m_transHideTo.gameObject.SetActive(false);
 		m_isMove = false;
