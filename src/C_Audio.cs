@@ -74,8 +74,7 @@ public class C_Audio : MonoBehaviour {
 		// and the first source give "31".
 		int nameP = (int)pageName;
 		for (int i = 0; i < ml_AudioSours.Count; i++) {
-			int iname = i + 1;
-			string name = nameP.ToString() + iname.ToString();
+			string name = nameP.ToString() + (i + 1).ToString();
 			print(name);
 			ml_AudioSours[i].clip = (bundle.Load(name, typeof(AudioClip))) as AudioClip;
 		}
